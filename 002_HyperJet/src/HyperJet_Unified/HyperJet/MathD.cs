@@ -1,6 +1,6 @@
 namespace HyperJet
 {
-    public static class MathD
+    public static partial class MathD
     {
         public static DD8Scalar Divide(DD8Scalar a, DD8Scalar b)
         {

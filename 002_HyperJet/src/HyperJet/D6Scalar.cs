@@ -1,0 +1,32 @@
+namespace HyperJet
+{
+    public struct D6Scalar
+    {
+        public double Constant;
+
+        public double D0;
+        public double D1;
+        public double D2;
+        public double D3;
+        public double D4;
+        public double D5;
+
+        public D6Scalar(double constant)
+        {
+            Constant = constant;
+        }
+
+        public static D6Scalar Forward(double value, double derivative, D6Scalar a)
+        {
+            return new D6Scalar(value)
+            {
+                D0 = derivative * a.D0,
+                D1 = derivative * a.D1,
+                D2 = derivative * a.D2,
+                D3 = derivative * a.D3,
+                D4 = derivative * a.D4,
+                D5 = derivative * a.D5
+            };
+        }
+    }
+}
