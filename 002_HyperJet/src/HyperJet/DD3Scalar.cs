@@ -35,5 +35,16 @@ namespace HyperJet
                 D2D2 = derivative * a.D2D2 + secondDerivative * a.D2 * a.D2
             };
         }
+
+        public static (DD3Scalar, DD3Scalar, DD3Scalar) Variables(double x0, double x1, double x2)
+        {
+            return (new DD3Scalar(x0) { D0 = 1 }, new DD3Scalar(x1) { D1 = 1 }, new DD3Scalar(x2) { D2 = 1 });
+        }
+
+        public static DD3Scalar operator -(double a, DD3Scalar b) => MathD.Subtract(a, b);
+
+        public static DD3Scalar operator *(double a, DD3Scalar b) => MathD.Multiply(a, b);
+
+        public static DD3Scalar operator *(DD3Scalar a, DD3Scalar b) => MathD.Multiply(a, b);
     }
 }

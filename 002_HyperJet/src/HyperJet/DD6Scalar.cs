@@ -71,5 +71,18 @@ namespace HyperJet
                 D5D5 = derivative * a.D5D5 + secondDerivative * a.D5 * a.D5
             };
         }
+
+        public static (DD6Scalar, DD6Scalar, DD6Scalar, DD6Scalar, DD6Scalar, DD6Scalar) Variables(double x0, double x1, double x2, double x3, double x4, double x5)
+        {
+            return (new DD6Scalar(x0) { D0 = 1 }, new DD6Scalar(x1) { D1 = 1 }, new DD6Scalar(x2) { D2 = 1 }, new DD6Scalar(x3) { D3 = 1 }, new DD6Scalar(x4) { D4 = 1 }, new DD6Scalar(x5) { D5 = 1 });
+        }
+
+        public static DD6Scalar operator -(DD6Scalar a, DD6Scalar b) => MathD.Subtract(a, b);
+
+        public static DD6Scalar operator -(DD6Scalar a, double b) => MathD.Subtract(a, b);
+
+        public static DD6Scalar operator *(DD6Scalar a, DD6Scalar b) => MathD.Multiply(a, b);
+
+        public static DD6Scalar operator /(DD6Scalar a, double b) => MathD.Divide(a, b);
     }
 }

@@ -87,5 +87,10 @@ namespace HyperJet
                 D6D6 = derivative * a.D6D6 + secondDerivative * a.D6 * a.D6
             };
         }
+
+        public static (DD7Scalar, DD7Scalar, DD7Scalar, DD7Scalar, DD7Scalar, DD7Scalar, DD7Scalar) Variables(double x0, double x1, double x2, double x3, double x4, double x5, double x6)
+        {
+            return (new DD7Scalar(x0) { D0 = 1 }, new DD7Scalar(x1) { D1 = 1 }, new DD7Scalar(x2) { D2 = 1 }, new DD7Scalar(x3) { D3 = 1 }, new DD7Scalar(x4) { D4 = 1 }, new DD7Scalar(x5) { D5 = 1 }, new DD7Scalar(x6) { D6 = 1 });
+        }
     }
 }

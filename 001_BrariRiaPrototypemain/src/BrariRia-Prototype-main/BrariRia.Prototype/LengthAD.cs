@@ -54,6 +54,28 @@ namespace GeoOpt
             }
         }
 
+        public override void Compute()
+        {
+            // create independent variables
+            (var x1, var y1, var z1, var x2, var y2, var z2) = DD6Scalar.Variables(Variables[0].Value, Variables[1].Value, Variables[2].Value, Variables[3].Value, Variables[4].Value, Variables[5].Value);
+
+            var length = LinearAlgebraD.Norm(new DD6Vector3(x2 - x1, y2 - y1, z2 - z1));
+            var delta = length - TargetLength;
+            var F = delta * delta / 2.0;
+
+            F_element = F.Constant;
+            G_element = new double[] { F.D0, F.D1, F.D2, F.D3, F.D4, F.D5 };
+            H_element = new double[,]
+            {
+                { F.D0D0, F.D0D1, F.D0D2, F.D0D3, F.D0D4, F.D0D5 },
+                { F.D0D1, F.D1D1, F.D1D2, F.D1D3, F.D1D4, F.D1D5 },
+                { F.D0D2, F.D1D2, F.D2D2, F.D2D3, F.D2D4, F.D2D5 },
+                { F.D0D3, F.D1D3, F.D2D3, F.D3D3, F.D3D4, F.D3D5 },
+                { F.D0D4, F.D1D4, F.D2D4, F.D3D4, F.D4D4, F.D4D5 },
+                { F.D0D5, F.D1D5, F.D2D5, F.D3D5, F.D4D5, F.D5D5 },
+            };
+        }
+
         public override List<Line> ToGeometry()
         {
             Line = new Line(Nodes[0].ToPoint, Nodes[1].ToPoint);

@@ -746,5 +746,55 @@ namespace HyperJet
                 D9D9 = da * b.D9D9,
             };
         }
+
+        public static DD3Scalar Multiply(double a, DD3Scalar b)
+        {
+            var da = a;
+            return new DD3Scalar(a * b.Constant)
+            {
+                D0 = da * b.D0,
+                D1 = da * b.D1,
+                D2 = da * b.D2,
+
+                D0D0 = da * b.D0D0,
+                D0D1 = da * b.D0D1,
+                D0D2 = da * b.D0D2,
+
+                D1D1 = da * b.D1D1,
+                D1D2 = da * b.D1D2,
+
+                D2D2 = da * b.D2D2,
+            };
+        }
+
+        public static DD3Scalar Multiply(DD3Scalar a, DD3Scalar b)
+        {
+            // first derivative
+            var da = b.Constant;
+            var db = a.Constant;
+            var q = new DD3Scalar(a.Constant * b.Constant)
+            {
+                D0 = da * a.D0 + db * b.D0,
+                D1 = da * a.D1 + db * b.D1,
+                D2 = da * a.D2 + db * b.D2,
+            };
+            // second derivative
+            var dda0 = b.D0;
+            var dda1 = a.D0;
+            var dda2 = b.D1;
+            var dda3 = a.D1;
+            var dda4 = b.D2;
+            var dda5 = a.D2;
+            q.D0D0 = da * a.D0D0 + db * b.D0D0 + dda0 * a.D0 + dda1 * b.D0;
+            q.D0D1 = da * a.D0D1 + db * b.D0D1 + dda0 * a.D1 + dda1 * b.D1;
+            q.D0D2 = da * a.D0D2 + db * b.D0D2 + dda0 * a.D2 + dda1 * b.D2;
+
+            q.D1D1 = da * a.D1D1 + db * b.D1D1 + dda2 * a.D1 + dda3 * b.D1;
+            q.D1D2 = da * a.D1D2 + db * b.D1D2 + dda2 * a.D2 + dda3 * b.D2;
+
+            q.D2D2 = da * a.D2D2 + db * b.D2D2 + dda4 * a.D2 + dda5 * b.D2;
+
+            return q;
+        }
     }
 }
