@@ -2,6 +2,9 @@ using System.Linq;
 using Grasshopper.Kernel;
 using Xunit;
 
+// The host's component server is one for the process, as in Grasshopper: tests take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GeoOpt.Tests
 {
     public class PluginTests

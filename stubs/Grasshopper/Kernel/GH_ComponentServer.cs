@@ -20,9 +20,13 @@ namespace Grasshopper.Kernel
         public void AddCategorySymbolName(string category, char symbol) => CategorySymbolNames[category] = symbol;
 
         // Creates the assembly's GH_AssemblyInfo, runs each GH_AssemblyPriority, then creates one of each component.
+        // An assembly already loaded is not loaded again.
         public GH_AssemblyInfo LoadAssembly(string path)
         {
-            Type[] types = Assembly.LoadFrom(path).GetExportedTypes().Where(t => !t.IsAbstract).ToArray();
+            Assembly assembly = Assembly.LoadFrom(path);
+            GH_AssemblyInfo loaded = Libraries.FirstOrDefault(library => library.GetType().Assembly == assembly);
+            if (loaded != null) return loaded;
+            Type[] types = assembly.GetExportedTypes().Where(t => !t.IsAbstract).ToArray();
             var info = (GH_AssemblyInfo)Activator.CreateInstance(types.First(t => typeof(GH_AssemblyInfo).IsAssignableFrom(t)));
             Libraries.Add(info);
             foreach (Type type in types.Where(t => typeof(GH_AssemblyPriority).IsAssignableFrom(t)))

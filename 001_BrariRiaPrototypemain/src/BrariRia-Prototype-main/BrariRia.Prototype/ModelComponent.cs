@@ -105,6 +105,7 @@ namespace GeoOpt
             foreach (Element thisConstraint in constraintList)
             {
                 thisConstraint.ApplyLoads(loadNodes);
+                thisConstraint.ApplySupports(supportNodes);
             }
 
             // Solving again or new situation
