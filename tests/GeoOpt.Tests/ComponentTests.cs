@@ -110,6 +110,27 @@ namespace GeoOpt.Tests
             Assert.Equal(-1.0, Output<double>(arch.Model, 3)[1]);
         }
 
+        // J4
+        [Fact]
+        public void AngleConstraintReachesItsTarget()
+        {
+            var definition = new Definition(Emit);
+            GH_Component angle = definition.Add("Angle", new object[] { Arch.AB }, new object[] { Arch.BC }, new object[] { 2.0 });
+            GH_Component support = definition.Add("Support", new object[] { Arch.A, Arch.D });
+            GH_Component model = definition.Add("Model");
+            Definition.Wire(angle, 0, model, 0);
+            Definition.Wire(support, 0, model, 1);
+            definition.Document.NewSolution(true);
+
+            Definition.Run(model);
+
+            Assert.Equal("Converged", model.Message);
+            List<Point3d> nodes = Output<Angle>(angle, 0).Single().Nodes.Select(node => node.ToPoint).ToList();
+            Assert.Equal(Arch.A, nodes[1]);
+            Vector3d Bar(Point3d to) => new Vector3d(to.X - nodes[0].X, to.Y - nodes[0].Y, to.Z - nodes[0].Z);
+            Assert.Equal(2.0, Vector3d.VectorAngle(Bar(nodes[1]), Bar(nodes[2])), 3);
+        }
+
         // J10
         [Fact]
         public void DisplayColoursCompressionTensionAndZero()

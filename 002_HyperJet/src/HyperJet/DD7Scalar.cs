@@ -92,5 +92,11 @@ namespace HyperJet
         {
             return (new DD7Scalar(x0) { D0 = 1 }, new DD7Scalar(x1) { D1 = 1 }, new DD7Scalar(x2) { D2 = 1 }, new DD7Scalar(x3) { D3 = 1 }, new DD7Scalar(x4) { D4 = 1 }, new DD7Scalar(x5) { D5 = 1 }, new DD7Scalar(x6) { D6 = 1 });
         }
+
+        public static DD7Scalar operator -(DD7Scalar a, DD7Scalar b) => MathD.Subtract(a, b);
+
+        public static DD7Scalar operator *(DD7Scalar a, DD7Scalar b) => MathD.Multiply(a, b);
+
+        public static DD7Scalar operator /(DD7Scalar a, DD7Scalar b) => MathD.Divide(a, b);
     }
 }

@@ -29,6 +29,7 @@ namespace GeoOpt
         {
             Variables = new List<Variable>(9);
             Nodes = new List<Node>();
+            Bars = new List<Bar>();
 
             // identify common node
             if (a.From == b.From) Nodes.Add(new Node(a.From));
@@ -86,17 +87,44 @@ namespace GeoOpt
 
         public override void ReassignVariables()
         {
-            throw new NotSupportedException();
+            Variables.Clear();
+            foreach (Node thisNode in Nodes)
+            {
+                foreach (Variable thisVariable in thisNode.Variables) Variables.Add(thisVariable);
+            }
         }
 
         public override void ApplyLoads(List<Node> loads)
         {
-            throw new NotSupportedException();
+            foreach (Node thisLoad in loads)
+            {
+                foreach (Node thisNode in Nodes)
+                {
+                    if (thisLoad.ToPoint == thisNode.ToPoint)
+                    {
+                        thisNode.Fx = thisLoad.Fx;
+                        thisNode.Fy = thisLoad.Fy;
+                        thisNode.Fz = thisLoad.Fz;
+                    }
+                }
+            }
         }
 
         public override void ApplySupports(List<Node> supports)
         {
-            throw new NotSupportedException();
+            foreach (Node thisSupport in supports)
+            {
+                foreach (Node thisNode in Nodes)
+                {
+                    if (thisSupport.ToPoint == thisNode.ToPoint)
+                    {
+                        thisNode.Variables[0].IsActive = thisSupport.Variables[0].IsActive;
+                        thisNode.Variables[1].IsActive = thisSupport.Variables[1].IsActive;
+                        thisNode.Variables[2].IsActive = thisSupport.Variables[2].IsActive;
+
+                    }
+                }
+            }
         }
 
         public override string ToString()
