@@ -12,25 +12,22 @@ namespace GeoOpt.Example
         public static readonly Line AB = new Line(A, B), BC = new Line(B, C), CD = new Line(C, D);
 
         public GH_Component Equilibrium { get; }
-        public GH_Component Support { get; }
-        public GH_Component Load { get; }
-        public GH_Component Length { get; }
         public GH_Component Model { get; }
         public GH_Component Display { get; }
 
-        public Arch(Func<string, GH_Component> emit, double targetLength = 1.5, int iterationsPerSolution = 10) : base(emit)
+        public Arch(Func<string, GH_Component> emit, int iterationsPerSolution = 10) : base(emit)
         {
             Equilibrium = Add("Equilibrium", new object[] { AB, BC, CD }, new object[] { -1.0 });
-            Support = Add("Support", new object[] { A, D });
-            Load = Add("Load", new object[] { B, C }, new object[] { new Vector3d(0, 0, -1) });
-            Length = Add("Length", new object[] { BC }, new object[] { targetLength });
+            GH_Component support = Add("Support", new object[] { A, D });
+            GH_Component load = Add("Load", new object[] { B, C }, new object[] { new Vector3d(0, 0, -1) });
+            GH_Component length = Add("Length", new object[] { BC }, new object[] { 1.5 });
             Model = Add("Model", null, null, null, null, null, new object[] { iterationsPerSolution });
             Display = Add("Display");
 
             Wire(Equilibrium, 0, Model, 0);
-            Wire(Length, 0, Model, 0);
-            Wire(Support, 0, Model, 1);
-            Wire(Load, 0, Model, 2);
+            Wire(length, 0, Model, 0);
+            Wire(support, 0, Model, 1);
+            Wire(load, 0, Model, 2);
             Wire(Model, 3, Display, 0);
         }
 

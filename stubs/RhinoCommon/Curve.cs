@@ -49,7 +49,6 @@ namespace Rhino.Geometry
         public override Point3d PointAt(double t)
         {
             int i = Math.Max(0, Math.Min(points.Count - 2, (int)Math.Floor(t)));
-            if (points.Count < 2) return points[0];
             double s = t - i;
             Point3d a = points[i], b = points[i + 1];
             return new Point3d(a.X + s * (b.X - a.X), a.Y + s * (b.Y - a.Y), a.Z + s * (b.Z - a.Z));

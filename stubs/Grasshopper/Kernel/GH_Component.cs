@@ -111,7 +111,7 @@ namespace Grasshopper.Kernel
 
             protected int Add(string name, string nickname, string description, GH_ParamAccess access, params object[] defaults)
             {
-                var parameter = new GH_Param(owner, name, nickname, description, access);
+                var parameter = new GH_Param(owner, name, access);
                 parameter.PersistentData.AddRange(defaults);
                 parameters.Add(parameter);
                 return parameters.Count - 1;

@@ -8,19 +8,15 @@ namespace Grasshopper.Kernel
 {
     public class GH_Param
     {
-        public GH_Param(GH_Component owner, string name, string nickName, string description, GH_ParamAccess access)
+        public GH_Param(GH_Component owner, string name, GH_ParamAccess access)
         {
             Owner = owner;
             Name = name;
-            NickName = nickName;
-            Description = description;
             Access = access;
         }
 
         public GH_Component Owner { get; }
         public string Name { get; }
-        public string NickName { get; }
-        public string Description { get; }
         public GH_ParamAccess Access { get; }
         public bool Optional { get; set; }
         public List<object> PersistentData { get; } = new List<object>();
