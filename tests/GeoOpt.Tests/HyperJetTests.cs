@@ -70,6 +70,24 @@ namespace GeoOpt.Tests
             }
         }
 
+        // Cbrt of a negative value is the real cube root, in every type that has it.
+        [Fact]
+        public void CbrtOfNegativeValueIsRealCubeRoot()
+        {
+            var random = new Random(4);
+            int checkedTypes = 0;
+            foreach (Type type in ScalarTypes)
+            {
+                var cbrt = typeof(MathD).GetMethod("Cbrt", new[] { type });
+                if (cbrt == null) continue;
+                Jet a = Jet.Random(random, Jets.Size(type), -8.0);
+                object result = cbrt.Invoke(null, new[] { Jets.Write(type, a) });
+                Jets.AssertEqual(Jet.Chain(a, -2.0, 1.0 / 12.0, 1.0 / 144.0), Jets.Read(result), type);
+                checkedTypes++;
+            }
+            Assert.Equal(21, checkedTypes);
+        }
+
         // a / b with both sides variable, in every type that has it.
         [Fact]
         public void DivideWithBothSidesVariable()

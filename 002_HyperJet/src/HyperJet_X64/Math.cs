@@ -6,68 +6,68 @@ namespace HyperJet
     {
         public static D4Scalar Cbrt(D4Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double derivative = 1d / (3d * value * value);
             return D4Scalar.Forward(value, derivative, a);
         }
 
         public static D5Scalar Cbrt(D5Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double derivative = 1d / (3d * value * value);
             return D5Scalar.Forward(value, derivative, a);
         }
 
         public static D6Scalar Cbrt(D6Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double derivative = 1d / (3d * value * value);
             return D6Scalar.Forward(value, derivative, a);
         }
         public static D7Scalar Cbrt(D7Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double derivative = 1d / (3d * value * value);
             return D7Scalar.Forward(value, derivative, a);
         }
         public static D8Scalar Cbrt(D8Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double derivative = 1d / (3d * value * value);
             return D8Scalar.Forward(value, derivative, a);
         }
 
         public static D9Scalar Cbrt(D9Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double derivative = 1d / (3d * value * value);
             return D9Scalar.Forward(value, derivative, a);
         }
 
         public static D10Scalar Cbrt(D10Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double derivative = 1d / (3d * value * value);
             return D10Scalar.Forward(value, derivative, a);
         }
 
         public static D11Scalar Cbrt(D11Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double derivative = 1d / (3d * value * value);
             return D11Scalar.Forward(value, derivative, a);
         }
 
         public static D12Scalar Cbrt(D12Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double derivative = 1d / (3d * value * value);
             return D12Scalar.Forward(value, derivative, a);
         }
 
         public static DD1Scalar Cbrt(DD1Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv)*2 / (3 * a.Constant);
             return DD1Scalar.Forward(value, deriv, derivderiv, a);
@@ -75,7 +75,7 @@ namespace HyperJet
 
         public static DD2Scalar Cbrt(DD2Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD2Scalar.Forward(value, deriv, derivderiv, a);
@@ -83,42 +83,42 @@ namespace HyperJet
 
         public static DD3Scalar Cbrt(DD3Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD3Scalar.Forward(value, deriv, derivderiv, a);
         }
         public static DD4Scalar Cbrt(DD4Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD4Scalar.Forward(value, deriv, derivderiv, a);
         }
         public static DD5Scalar Cbrt(DD5Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD5Scalar.Forward(value, deriv, derivderiv, a);
         }
         public static DD6Scalar Cbrt(DD6Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD6Scalar.Forward(value, deriv, derivderiv, a);
         }
         public static DD7Scalar Cbrt(DD7Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD7Scalar.Forward(value, deriv, derivderiv, a);
         }
         public static DD8Scalar Cbrt(DD8Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD8Scalar.Forward(value, deriv, derivderiv, a);
@@ -126,7 +126,7 @@ namespace HyperJet
 
         public static DD9Scalar Cbrt(DD9Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD9Scalar.Forward(value, deriv, derivderiv, a);
@@ -134,7 +134,7 @@ namespace HyperJet
 
         public static DD10Scalar Cbrt(DD10Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD10Scalar.Forward(value, deriv, derivderiv, a);
@@ -142,7 +142,7 @@ namespace HyperJet
 
         public static DD11Scalar Cbrt(DD11Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD11Scalar.Forward(value, deriv, derivderiv, a);
@@ -150,7 +150,7 @@ namespace HyperJet
 
         public static DD12Scalar Cbrt(DD12Scalar a)
         {
-            double value = Math.Pow(a.Constant, 1d / 3d);
+            double value = Math.Sign(a.Constant) * Math.Pow(Math.Abs(a.Constant), 1d / 3d);
             double deriv = 1d / (3d * value * value);
             double derivderiv = (-deriv) * 2 / (3 * a.Constant);
             return DD12Scalar.Forward(value, deriv, derivderiv, a);
