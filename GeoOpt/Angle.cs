@@ -67,10 +67,6 @@ namespace GeoOpt
             double[] jacobianSolution = jacobianOperator.Evaluate(errorFunc, x);
             double[,] hessianSolution = hessianOperator.Evaluate(errorFunc, x);
 
-            var vectorG = MathNet.Numerics.LinearAlgebra.Vector<double>.Build.DenseOfArray(jacobianSolution);
-
-            var matrixH = MathNet.Numerics.LinearAlgebra.Matrix<double>.Build.DenseOfArray(hessianSolution);
-
             F_element = errorFunc(x);
             G_element = jacobianSolution;
             H_element = hessianSolution;

@@ -19,8 +19,6 @@ namespace GeoOpt
             Node0 = n0;
             Variables = new List<Variable>();
             Nodes = new List<Node>();
-            Bars = new List<Bar>();
-
             Bars = new List<Bar>(bars);
 
             Nodes.Add(Node0);
@@ -62,10 +60,6 @@ namespace GeoOpt
 
             double[] jacobianSolution = jacobianOperator.Evaluate(errorFunc, x);
             double[,] hessianSolution = hessianOperator.Evaluate(errorFunc, x);
-
-            var vectorG = MathNet.Numerics.LinearAlgebra.Vector<double>.Build.DenseOfArray(jacobianSolution);
-
-            var matrixH = MathNet.Numerics.LinearAlgebra.Matrix<double>.Build.DenseOfArray(hessianSolution);
 
             F_element = errorFunc(x);
             G_element = jacobianSolution;
@@ -142,19 +136,19 @@ namespace GeoOpt
         internal double HelpFunc(double[] x)
         {
   
-            Vector3d unitVector = new Vector3d();
+            Vector3d resultant = new Vector3d();
 
             for (int i = 0; i < Bars.Count; i++)
             {
                 Vector3d thisBarVector = new Vector3d(x[3 + 4 * i] - x[0], x[4 + 4 * i] - x[1], x[5 + 4 * i] - x[2]);
                 thisBarVector.Unitize();
                 thisBarVector = thisBarVector * x[6 + 4 * i];
-                unitVector += thisBarVector;
+                resultant += thisBarVector;
             }
 
-            unitVector += new Vector3d(Node0.Fx, Node0.Fy,Node0.Fz);
+            resultant += new Vector3d(Node0.Fx, Node0.Fy,Node0.Fz);
 
-            double Error = 0.5 * unitVector.Length * unitVector.Length;
+            double Error = 0.5 * resultant.Length * resultant.Length;
 
             return Error;
         }
