@@ -60,7 +60,7 @@ namespace GeoOpt
 
         Problem problem = new Problem();
 
-        double Converged = double.PositiveInfinity;
+        double GradientNorm = double.PositiveInfinity;
         int Iterations = 0;
 
         protected override void SolveInstance(IGH_DataAccess DA)
@@ -115,7 +115,7 @@ namespace GeoOpt
                 problem.AssignLoadNodes(loadNodes);
                 problem.AssignSupportNodes(supportNodes);
                 Iterations = 0;
-                Converged = Double.PositiveInfinity;
+                GradientNorm = Double.PositiveInfinity;
             }     
 
             if (constraintList.Count > 0)
@@ -126,15 +126,15 @@ namespace GeoOpt
                     for (int i = 0; i < iteration; i++)
                     {
                         problem.Solve();
-                        Converged= problem.G_global.L2Norm();
+                        GradientNorm= problem.G_global.L2Norm();
                         Iterations += 1;
-                        if (Converged < Threshold)
+                        if (GradientNorm < Threshold)
                         {
                             break;
                         }
                     }
 
-                    if (Converged < Threshold)
+                    if (GradientNorm < Threshold)
                     {
                         Message = "Converged";
                     }
@@ -168,7 +168,7 @@ namespace GeoOpt
             var doc = OnPingDocument();
             if (doc == null) return;
 
-            if (IsRunning && Converged >= Threshold)
+            if (IsRunning && GradientNorm >= Threshold)
             {
                 GH_Document.GH_ScheduleDelegate callback = new GH_Document.GH_ScheduleDelegate(ScheduleCallback);
                 doc.ScheduleSolution(1, callback);

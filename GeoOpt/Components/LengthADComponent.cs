@@ -34,11 +34,11 @@ namespace GeoOpt.Components
             DA.GetDataList(0, lines);
             DA.GetData(1, ref target);
 
-            List<LengthAD> lenghtAD = new List<LengthAD>();
+            List<LengthAD> lengthAD = new List<LengthAD>();
             foreach (Line line in lines)
-                lenghtAD.Add(new LengthAD(line, target));
+                lengthAD.Add(new LengthAD(line, target));
 
-            DA.SetDataList(0, lenghtAD);
+            DA.SetDataList(0, lengthAD);
         }
 
         protected override System.Drawing.Bitmap Icon => Properties.Resources.length;
