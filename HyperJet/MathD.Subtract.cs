@@ -1,5 +1,3 @@
-using HyperJet;
-
 namespace HyperJet;
 
 public static partial class MathD
