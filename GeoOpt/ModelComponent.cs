@@ -159,7 +159,7 @@ namespace GeoOpt
             DA.SetDataList(2, problem.GetSupportPts());
             DA.SetDataList(3, problem.GetBarForces());
             DA.SetData(4, Iterations);
-            DA.SetData(5, problem.F_global);
+            DA.SetData(5, GradientNorm);
         }
 
         protected override void AfterSolveInstance()

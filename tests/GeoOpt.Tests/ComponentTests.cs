@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -38,6 +39,9 @@ namespace GeoOpt.Tests
         public void ModelSolvesTheArchStepByStep()
         {
             var arch = new Arch(Emit, iterationsPerSolution: 1);
+            var convergence = new Recorder();
+            arch.Document.AddObject(convergence);
+            Definition.Wire(arch.Model, 5, convergence, 0);
             arch.Document.NewSolution(true);
             Assert.Equal("Pause", arch.Model.Message);
 
@@ -46,6 +50,8 @@ namespace GeoOpt.Tests
             Assert.Equal("Converged", arch.Model.Message);
             Assert.True(Output<int>(arch.Model, 4).Single() > 1);
             Assert.True(Output<double>(arch.Model, 5).Single() < 1e-5);
+            // The Convergence output is what the Model tests: it stays at or above the threshold while the Model reschedules.
+            Assert.All(convergence.Values.Take(convergence.Values.Count - 1), value => Assert.True(value >= 1e-5));
             Assert.Equal(new[] { Arch.A, Arch.D }, Output<Point3d>(arch.Model, 2));
             List<Line> lines = Output<Line>(arch.Model, 0);
             Assert.Equal(new[] { Arch.A, Arch.D }, new[] { lines[0].From, lines[2].To });
@@ -156,6 +162,22 @@ namespace GeoOpt.Tests
 
             Assert.Null(model.Message);
             Assert.Equal(new[] { 0 }, Output<int>(model, 4));
+        }
+
+        // Records the number wired into it at each solution.
+        class Recorder : GH_Component
+        {
+            public Recorder() : base("Recorder", "Recorder", "", "Tests", "Tests") { }
+            public List<double> Values { get; } = new List<double>();
+            public override Guid ComponentGuid => Guid.Empty;
+            protected override void RegisterInputParams(GH_InputParamManager pManager) => pManager.AddNumberParameter("Value", "Value", "", GH_ParamAccess.item);
+            protected override void RegisterOutputParams(GH_OutputParamManager pManager) { }
+            protected override void SolveInstance(IGH_DataAccess DA)
+            {
+                double value = 0;
+                DA.GetData(0, ref value);
+                Values.Add(value);
+            }
         }
     }
 }
