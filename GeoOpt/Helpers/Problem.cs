@@ -123,6 +123,8 @@ namespace GeoOpt
             Nodes.Clear();
             Bars.Clear();
             Variables.Clear();
+            Load_Nodes.Clear();
+            Support_Nodes.Clear();
             Iterations = 0;
         }
 

@@ -72,6 +72,15 @@ namespace GeoOpt.Tests
                 residual += direction * bar.Nx.Value;
             }
             Assert.True(residual.Length < 1e-4);
+
+            // A cleared problem holds no load or support points from before.
+            problem.AssignLoadNodes(new List<Node> { problem.Nodes[0] });
+            problem.AssignSupportNodes(new List<Node> { problem.Nodes[1] });
+            Assert.Equal(new[] { P }, problem.GetLoadPts());
+            problem.ClearProblem();
+            problem.AssignLoadNodes(new List<Node> { new Node(P.X, P.Y, P.Z) });
+            Assert.Empty(problem.GetLoadPts());
+            Assert.Empty(problem.GetSupportPts());
         }
 
         // OnCurveAD: F = |c - p|^2 / 2 to the closest point c, G = p - c, H = I.
